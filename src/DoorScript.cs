@@ -10,6 +10,7 @@ public class DoorScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		origRotation = transform.eulerAngles;
 		rotTime = 0.5f;
 		elapsedTime = 0.0f;
 	}
