@@ -49,12 +49,13 @@ public static class Program {
 		string line = go.name + " x=" + Text (go.transform.position.x) + " y=" + Text (go.transform.position.y) + " rot=" + Text (go.transform.eulerAngles.y);
 		SpriteRenderer sprite = go.GetComponent<SpriteRenderer> ();
 		MeshRenderer mesh = go.GetComponent<MeshRenderer> ();
+		Animator animator = go.GetComponent<Animator> ();
 		if (sprite != null && sprite.sprite != null)
 			line += " sprite=" + sprite.sprite.name;
 		if (sprite != null || mesh != null)
-			line += " alpha=" + Text (sprite != null ? sprite.color.a : mesh.materials [0].color.a);
-		if (go.GetComponent<Animator> () != null)
-			line += " Velocity=" + Text (go.GetComponent<Animator> ().GetFloat ("Velocity"));
+			line += " alpha=" + Text (sprite != null ? sprite.color.a : mesh.material.color.a);
+		if (animator != null)
+			line += " Velocity=" + Text (animator.GetFloat ("Velocity"));
 		return line;
 	}
 
