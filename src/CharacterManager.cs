@@ -52,8 +52,11 @@ public class CharacterManager : MonoBehaviour {
 										actionEvent = null;
 										// After the action finishes, the character returns to the
 										// interrupted normal event; elapsedEventTime keeps its
-										// earlier progress.
-										gameObject.GetComponent<PlayerMovement>().MoveTo(currentEvent.transform.position.x, currentEvent.GetComponent<EventScript>().Floor);
+										// earlier progress. If that event had just ended, idle picks
+										// the next one.
+										if (currentEvent != null) {
+												gameObject.GetComponent<PlayerMovement>().MoveTo(currentEvent.transform.position.x, currentEvent.GetComponent<EventScript>().Floor);
+										}
 								} else {
 										elapsedActionTime += Time.deltaTime;
 								}

@@ -71,6 +71,24 @@ public class GameTests {
 		Assert.Equal (5, mom.GoalX);
 	}
 
+	// The TV fires in the frame that Mom ends her event, so she has no event to go back to.
+	[Fact]
+	public void MomAnswersAnActionThatFiresAsHerEventEnds () {
+		PlayerMovement hero = House (KitchenFirst), mom = Movement ("Mom");
+		CharacterManager manager = mom.GetComponent<CharacterManager> ();
+		Program.Run ("click 200 200");
+		Assert.True (Until (() => manager.elapsedEventTime >= 2, 8));
+		Assert.True (hero.AtLocation (-6, 0));
+		System.IO.TextWriter error = Console.Error;
+		System.IO.StringWriter log = new System.IO.StringWriter ();
+		Console.SetError (log);
+		Program.Run ("click 200 50");
+		Assert.Equal (-6, mom.GoalX);
+		Assert.True (Until (() => mom.GoalX != -6, 10));
+		Console.SetError (error);
+		Assert.DoesNotContain ("NullReferenceException", log.ToString ());
+	}
+
 	[Fact]
 	public void MomWalksHerRoundOfEvents () {
 		House (BedroomThenKitchen);
