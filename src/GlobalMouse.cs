@@ -22,13 +22,13 @@ public class GlobalMouse : MonoBehaviour {
 				// One click can both activate an object and move the hero; x comes from the click,
 				// floor from FloorNumber.
 				if (hit.collider.tag.Equals("Floor")){
-						GameObject.Find("Hero").GetComponent<PlayerMovement>().MoveTo(GetMouseScreenPosition().x, hit.collider.gameObject.GetComponent<FloorScript>().FloorNumber);
+						GameObject.Find("Hero").GetComponent<PlayerMovement>().MoveTo(GetMouseWorldPosition().x, hit.collider.gameObject.GetComponent<FloorScript>().FloorNumber);
 				}
 		}
 				}
 	}
 
-	public Vector2 GetMouseScreenPosition(){
+	public Vector2 GetMouseWorldPosition(){
 				Vector3 pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				return new Vector2(pos.x, pos.y);
 		}
