@@ -22,11 +22,11 @@ public class DoorScript : MonoBehaviour {
 
 	void OnTriggerStay2D (Collider2D other) {
 		if (other.tag.Equals ("Enemy") || other.tag.Equals("Player")) {
-						// The door swings from origRotation to 90 degrees less on y over 0.5
+						// The door swings from origRotation to 90 degrees less on y over rotTime
 						// seconds of overlap, then holds.
-						if (elapsedTime / 0.5f <= 1) {
+						if (elapsedTime / rotTime <= 1) {
 								elapsedTime += Time.deltaTime;
-								transform.eulerAngles = Vector3.Lerp (origRotation, new Vector3 (origRotation.x, origRotation.y - 90, origRotation.z), elapsedTime / 0.5f);
+								transform.eulerAngles = Vector3.Lerp (origRotation, new Vector3 (origRotation.x, origRotation.y - 90, origRotation.z), elapsedTime / rotTime);
 						}
 				}
 	}
